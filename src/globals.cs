@@ -8,6 +8,7 @@ namespace NetChallenge2014
         public Router RouterA = new Router();
         public Router RouterB = new Router();
         public Router RouterC = new Router();
+        public Router Switch = new Router();
         public Router currentRouter;
         public pcInterface A1 = new pcInterface();
 
@@ -16,6 +17,8 @@ namespace NetChallenge2014
             RouterA.routerPrivateName = "Router A";
             RouterB.routerPrivateName = "Router B";
             RouterC.routerPrivateName = "Router C";
+            Switch.routerPrivateName = "Switch";
+            Switch.hostname = "Switch";
             A1.privateName = "A1";
             currentRouter = RouterA;
         }

@@ -17,7 +17,8 @@ namespace NetChallenge2014
         private Action<string>[] nodeCommands;
 
         //the prompt of each node after the hostname; nodes 0, 2 and 9 show no hostname
-        private string[] prompts = { "", ">", "Password:", "#", "(config)#", "(config-line)#", "(config-if)#", "(config-router)#" };
+        private string[] prompts = { "", ">", "Password:", "#", "(config)#", "(config-line)#", "(config-if)#", "(config-router)#",
+            ">", "Password:", "#", "(config)#", "(config-if)#", "(vlan)#", "(config-vlan)#" };
 
         private System.ComponentModel.IContainer components = null;
         internal System.Windows.Forms.TextBox consoleTxt;
@@ -27,6 +28,7 @@ namespace NetChallenge2014
         internal System.Windows.Forms.ToolStripMenuItem routerAMenuItem;
         internal System.Windows.Forms.ToolStripMenuItem routerBMenuItem;
         internal System.Windows.Forms.ToolStripMenuItem routerCMenuItem;
+        internal System.Windows.Forms.ToolStripMenuItem switchMenuItem;
         internal System.Windows.Forms.ToolStripMenuItem resetMenuItem;
 
         public mainFrm(globals globalVar)
@@ -35,10 +37,13 @@ namespace NetChallenge2014
             global = globalVar;
             nodeCommands = new Action<string>[] { null, new node1UserExec(global).command, null, new node3PrivExec(global).command,
                 new node4Config(global).command, new node5ConfigLine(global).command, new node6ConfigIf(global).command,
-                new node7ConfigRouter(global).command };
+                new node7ConfigRouter(global).command, new node8Switch(global).command, null, new node10SwitchPrivExec(global).command,
+                new node11SwitchConfig(global).command, new node12SwitchConfigIf(global).command, new node13VlanDatabase(global).command,
+                new node14SwitchConfigVlan(global).command };
             routerAMenuItem.Tag = global.RouterA;
             routerBMenuItem.Tag = global.RouterB;
             routerCMenuItem.Tag = global.RouterC;
+            switchMenuItem.Tag = global.Switch;
             showConsole();
         }
 
@@ -69,7 +74,7 @@ namespace NetChallenge2014
             {
                 //RETURN to get started
                 device.Update(string.Empty);
-                device.currentNode = 1;
+                device.currentNode = (device == global.Switch) ? 8 : 1;
             }
             else if (node == 2 || node == 9)
             {
@@ -147,6 +152,7 @@ namespace NetChallenge2014
             this.routerAMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.routerBMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.routerCMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.switchMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.resetMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.menuStrip.SuspendLayout();
             this.SuspendLayout();
@@ -166,7 +172,8 @@ namespace NetChallenge2014
             this.deviceMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.routerAMenuItem,
             this.routerBMenuItem,
-            this.routerCMenuItem});
+            this.routerCMenuItem,
+            this.switchMenuItem});
             this.deviceMenu.Name = "deviceMenu";
             this.deviceMenu.Text = "Device";
             // 
@@ -187,6 +194,12 @@ namespace NetChallenge2014
             this.routerCMenuItem.Name = "routerCMenuItem";
             this.routerCMenuItem.Text = "Router C";
             this.routerCMenuItem.Click += new System.EventHandler(this.deviceMenuItem_Click);
+            // 
+            // switchMenuItem
+            // 
+            this.switchMenuItem.Name = "switchMenuItem";
+            this.switchMenuItem.Text = "Switch";
+            this.switchMenuItem.Click += new System.EventHandler(this.deviceMenuItem_Click);
             // 
             // resetMenuItem
             // 
