@@ -16,6 +16,7 @@ namespace NetChallenge2014.Tests
         protected ConsoleTest()
         {
             frm = new mainFrm(global);
+            frm.Show();
         }
 
         public void Dispose()
