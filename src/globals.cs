@@ -19,7 +19,6 @@ namespace NetChallenge2014
             RouterC.routerPrivateName = "Router C";
             Switch.routerPrivateName = "Switch";
             Switch.hostname = "Switch";
-            A1.privateName = "A1";
             currentRouter = RouterA;
         }
     }
