@@ -142,8 +142,9 @@ namespace NetChallenge2014
                 case 5:    // '?' hit
                     if (chopUp[0] == "?")
                     {
-                        Array.Sort(commands);
-                        foreach (String s in commands)
+                        String[] sortedCommands = (String[])commands.Clone();
+                        Array.Sort(sortedCommands);
+                        foreach (String s in sortedCommands)
                         {
                             if (s != "?")
                                 global.currentRouter.Update(s);

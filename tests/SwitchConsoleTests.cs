@@ -54,6 +54,18 @@ namespace NetChallenge2014.Tests
         }
 
         [Fact]
+        public void VlanConfigHelpLeavesNameAndExitAsTheyWere()
+        {
+            toConfig();
+            type("vlan 2", "?", "name Sales");
+            Assert.EndsWith("Switch(config-vlan)#name Sales\r\nSwitch(config-vlan)#", console());
+            type("exit");
+            Assert.EndsWith("Switch(config)#", console());
+            type("exit", "show vlan brief");
+            Assert.Contains("\r\n2        Sales ", console());
+        }
+
+        [Fact]
         public void SwitchInterfaceVlanGetsAnAddressAndComesUp()
         {
             toConfig();
