@@ -46,11 +46,11 @@ namespace NetChallenge2014
                 //"show ip interface brief"
                 Object[] consoleCommands = global.currentRouter.commands.ToArray();
                 int count = 0;
-                try
+                while (count != consoleCommands.Length)
                 {
-                    while (count != consoleCommands.Length)
+                    try
                     {
-                        String[] split = consoleCommands[count].ToString().Split(' ');
+                        String[] split = consoleCommands[count].ToString().Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                         
                         if ((("show".StartsWith(split[0]))))
                             {
@@ -84,7 +84,7 @@ namespace NetChallenge2014
                         {
                             if (("show".StartsWith(split[0])))
                                 {
-                                    if (("run".StartsWith(split[1])))
+                                    if (("running-config".StartsWith(split[1])))
                                         {
                                         shRun = true;
                                         }
@@ -114,11 +114,10 @@ namespace NetChallenge2014
                         {
                             ipRoute = true;
                         }
-                    
-                        count++;
                     }
+                    catch { }
+                    count++;
                 }
-                catch { }
             }
             
         }
@@ -180,6 +179,8 @@ namespace NetChallenge2014
 
         public void checkMarkReset()
         {
+            routerASelected = defaultGateway = fa0Config = fa0NoShut = fa1Config = fa1NoShut = false;
+            shIpIntBri = ipRoute = ipRoute1 = ipRoute2 = shIpRoute = shRun = false;
             foreach (Control c in this.Controls)
             {
                 if (c is CheckBox)

@@ -123,7 +123,7 @@ namespace NetChallenge2014
             object[] cmdHistory = global.currentRouter.commands.ToArray();
             for (int j = 0; j != cmdHistory.Length; j++)
             {
-                String[] words = cmdHistory[j].ToString().Split(' ');
+                String[] words = cmdHistory[j].ToString().Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 
                 try
                 {
@@ -141,7 +141,7 @@ namespace NetChallenge2014
                     // Check for version 2
                     if ("version".StartsWith(words[0]))
                     {
-                        if ("2".StartsWith(words[1]))
+                        if ("2" == words[1])
                         {
                             version2 = true;
                         }
@@ -151,7 +151,7 @@ namespace NetChallenge2014
                     // Check for network 10.0.0.0               
                     if ("network".StartsWith(words[0]))
                     {
-                        if ("10.0.0.0".StartsWith(words[1]))
+                        if ("10.0.0.0" == words[1])
                         {
                             network = true;
                         }
@@ -178,7 +178,7 @@ namespace NetChallenge2014
                     {
                         if ("ip".StartsWith(words[1]))
                         {
-                            if ("protocol".StartsWith(words[2]))
+                            if ("protocols".StartsWith(words[2]))
                             {
                                 shIpPro = true;
                             }
@@ -202,7 +202,7 @@ namespace NetChallenge2014
                     // Check for show run
                     if ("show".StartsWith(words[0]))
                     {
-                        if ("run".StartsWith(words[1]))
+                        if ("running-config".StartsWith(words[1]))
                         {
                             shRun = true;
                         }
@@ -212,7 +212,7 @@ namespace NetChallenge2014
                     // Check for show start
                     if ("show".StartsWith(words[0]))
                     {
-                        if ("start".StartsWith(words[1]))
+                        if ("startup-config".StartsWith(words[1]))
                         {
                             shStart = true;
                         }
@@ -223,9 +223,9 @@ namespace NetChallenge2014
                     // Check for copy run to start
                     if ("copy".StartsWith(words[0]))
                     {
-                        if ("run".StartsWith(words[1]))
+                        if ("running-config".StartsWith(words[1]))
                         {
-                            if ("start".StartsWith(words[2]))
+                            if ("startup-config".StartsWith(words[2]))
                             {
                                 copyRunStart = true;
                             }
@@ -348,6 +348,8 @@ namespace NetChallenge2014
 
         public void checkMarkReset()
         {
+            privExecMode = termConfigMode = fa0Config = fa0NoShut = fa1Config = fa1NoShut = fa2Config = fa2NoShut = false;
+            rip = version2 = network = shIpIntBri = shIpPro = shIpRoute = shRun = copyRunStart = shStart = false;
             foreach (Control c in this.Controls)
             {
                 if (c is CheckBox)

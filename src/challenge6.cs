@@ -91,18 +91,18 @@ namespace NetChallenge2014
             {
                 try
                 {
-                    string[] splitCmd = (cmdList[i].ToString()).Split(' ');
+                    string[] splitCmd = (cmdList[i].ToString()).Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                     if ("router".StartsWith(splitCmd[0]))
                     {
                         if ("eigrp".StartsWith(splitCmd[1]))
-                            if ("200".StartsWith(splitCmd[2]))
+                            if ("200" == splitCmd[2])
                             {
                                 eigrp = true; ;
                             }
                     }//router eigrp 200
                     if ("network".StartsWith(splitCmd[0]))
                     {
-                        if ("10.0.0.0".StartsWith(splitCmd[1]))
+                        if ("10.0.0.0" == splitCmd[1])
                         {
                             network = true; ;
                         }
@@ -119,7 +119,7 @@ namespace NetChallenge2014
                     if ("show".StartsWith(splitCmd[0]))
                     {
                         if ("ip".StartsWith(splitCmd[1]))
-                            if ("protocol".StartsWith(splitCmd[2]))
+                            if ("protocols".StartsWith(splitCmd[2]))
                             {
                                 shIpPro = true; ;
                             }
@@ -134,7 +134,7 @@ namespace NetChallenge2014
                     }//show ip route
                     if ("show".StartsWith(splitCmd[0]))
                     {
-                        if ("run".StartsWith(splitCmd[1]))
+                        if ("running-config".StartsWith(splitCmd[1]))
                         {
                             shRun = true; ;
                         }
@@ -234,6 +234,8 @@ namespace NetChallenge2014
 
         public void checkMarkReset()
         {
+            privExecMode = termConfigMode = hostNameChange = fa0Config = fa0NoShut = fa1Config = fa1NoShut = fa2Config = fa2NoShut = false;
+            eigrp = network = shIpIntBri = shIpPro = shIpRoute = shRun = ping = ping1 = ping2 = ping3 = ping4 = false;
             foreach (Control c in Controls)
             {
                 if (c is CheckBox)

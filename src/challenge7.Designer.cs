@@ -40,6 +40,7 @@ namespace NetChallenge2014
             this.ospfChk = new System.Windows.Forms.CheckBox();
             this.areaChk = new System.Windows.Forms.CheckBox();
             this.shRunChk = new System.Windows.Forms.CheckBox();
+            this.costChk = new System.Windows.Forms.CheckBox();
             this.shIpRouteChk = new System.Windows.Forms.CheckBox();
             this.shIpProChk = new System.Windows.Forms.CheckBox();
             this.shIpIntBriChk = new System.Windows.Forms.CheckBox();
@@ -178,6 +179,17 @@ namespace NetChallenge2014
             this.shRunChk.Text = "Use show run";
             this.shRunChk.UseVisualStyleBackColor = true;
             // 
+            // costChk
+            // 
+            this.costChk.AutoSize = true;
+            this.costChk.Location = new System.Drawing.Point(16, 455);
+            this.costChk.Margin = new System.Windows.Forms.Padding(4);
+            this.costChk.Name = "costChk";
+            this.costChk.Size = new System.Drawing.Size(170, 21);
+            this.costChk.TabIndex = 22;
+            this.costChk.Text = "Use ip ospf cost 5";
+            this.costChk.UseVisualStyleBackColor = true;
+            // 
             // shIpRouteChk
             // 
             this.shIpRouteChk.AutoSize = true;
@@ -213,7 +225,7 @@ namespace NetChallenge2014
             // 
             // closeBtn
             // 
-            this.closeBtn.Location = new System.Drawing.Point(95, 466);
+            this.closeBtn.Location = new System.Drawing.Point(95, 494);
             this.closeBtn.Margin = new System.Windows.Forms.Padding(4);
             this.closeBtn.Name = "closeBtn";
             this.closeBtn.Size = new System.Drawing.Size(100, 28);
@@ -226,8 +238,9 @@ namespace NetChallenge2014
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 16F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(293, 510);
+            this.ClientSize = new System.Drawing.Size(293, 538);
             this.Controls.Add(this.closeBtn);
+            this.Controls.Add(this.costChk);
             this.Controls.Add(this.shRunChk);
             this.Controls.Add(this.shIpRouteChk);
             this.Controls.Add(this.shIpProChk);
@@ -266,6 +279,7 @@ namespace NetChallenge2014
         private System.Windows.Forms.CheckBox ospfChk;
         private System.Windows.Forms.CheckBox areaChk;
         private System.Windows.Forms.CheckBox shRunChk;
+        private System.Windows.Forms.CheckBox costChk;
         private System.Windows.Forms.CheckBox shIpRouteChk;
         private System.Windows.Forms.CheckBox shIpProChk;
         private System.Windows.Forms.CheckBox shIpIntBriChk;

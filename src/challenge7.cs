@@ -107,7 +107,7 @@ namespace NetChallenge2014
                         {
                             if ("ospf".StartsWith(splitLine[1]))
                             {
-                                if ("100".StartsWith(splitLine[2]))
+                                if ("100" == splitLine[2])
                                 {
                                     ospf = true;
                                 }
@@ -119,13 +119,13 @@ namespace NetChallenge2014
                     {
                         if ("network".StartsWith(splitLine[0]))
                         {
-                            if ("10.0.0.0".StartsWith(splitLine[1]))
+                            if ("10.0.0.0" == splitLine[1])
                             {
-                                if ("0.255.255.255".StartsWith(splitLine[2]))
+                                if ("0.255.255.255" == splitLine[2])
                                 {
                                     if ("area".StartsWith(splitLine[3]))
                                     {
-                                        if ("100".StartsWith(splitLine[4]))
+                                        if ("100" == splitLine[4])
                                         {
                                             area = true;
                                         }
@@ -158,7 +158,7 @@ namespace NetChallenge2014
                         {
                             if ("ip".StartsWith(splitLine[1]))
                             {
-                                if ("protocol".StartsWith(splitLine[2]))
+                                if ("protocols".StartsWith(splitLine[2]))
                                 {
                                     shIpPro = true;
                                 }
@@ -184,7 +184,7 @@ namespace NetChallenge2014
                     {
                         if ("show".StartsWith(splitLine[0]))
                         {
-                            if ("run".StartsWith(splitLine[1]))
+                            if ("running-config".StartsWith(splitLine[1]))
                             {
                                 shRun = true;
                             }
@@ -199,7 +199,7 @@ namespace NetChallenge2014
                             {
                                 if ("cost".StartsWith(splitLine[2]))
                                 {
-                                    if ("5".StartsWith(splitLine[3]))
+                                    if ("5" == splitLine[3])
                                     {
                                         cost = true;
                                     }
@@ -289,11 +289,18 @@ namespace NetChallenge2014
             {
                 shRunChk.Checked = true;
             }
+
+            if (cost)
+            {
+                costChk.Checked = true;
+            }
         }
         
         //Resets the checkmarks for the next router scenario
         public void checkMarkReset()
         {
+            privExecMode = termConfigMode = hostNameChange = fa0Config = fa0NoShut = fa1Config = fa1NoShut = fa2Config = fa2NoShut = false;
+            ospf = area = shIpIntBri = shIpPro = shIpRoute = shRun = cost = false;
             foreach (Control c in this.Controls)
             {
                 if (c is CheckBox)

@@ -99,9 +99,9 @@ namespace NetChallenge2014
             }
 
             Object[] commandArray = global.currentRouter.commands.ToArray();
-            try
+            for ( int i = 0 ; i < commandArray.Length ;i++)
             {
-                for ( int i = 0 ; i < commandArray.Length ;i++)
+                try
                 {
                     string[] temp = commandArray[i].ToString().Split(' ');
                     if (global.currentRouter.currentNode == 10)
@@ -145,7 +145,7 @@ namespace NetChallenge2014
                             {
                                 if ("vlan".StartsWith(temp[2]))
                                 {
-                                    if ("2".StartsWith(temp[3]))
+                                    if ("2" == temp[3])
                                     {
                                         fa2Assign = true;
                                     }
@@ -163,7 +163,7 @@ namespace NetChallenge2014
                                 {
                                     if ("name".StartsWith(temp[2]))
                                     {
-                                        if ("Sales".StartsWith(temp[3]))
+                                        if ("Sales" == temp[3])
                                         {
                                             shVlanSecond = true;
                                         }
@@ -187,7 +187,7 @@ namespace NetChallenge2014
                     }
                     if (temp.Length == 4)
                     {
-                        if (global.currentRouter.currentNode == 10)
+                        if (global.currentRouter.currentNode == 10 && fa2Assign == true)
                         {
                             if ("show".StartsWith(temp[0]) || "sh".StartsWith(temp[0]))
                             {
@@ -195,7 +195,7 @@ namespace NetChallenge2014
                                 {
                                     if ("name".StartsWith(temp[2]))
                                     {
-                                        if ("Sales".StartsWith(temp[3]))
+                                        if ("Sales" == temp[3])
                                         {
                                             shVlanSales = true;
                                         }
@@ -208,7 +208,7 @@ namespace NetChallenge2014
                     {
                         if ("show".StartsWith(temp[0]))
                         {
-                            if ("run".StartsWith(temp[1]))
+                            if ("running-config".StartsWith(temp[1]))
                             {
                                 shRun = true;
                             }
@@ -216,9 +216,9 @@ namespace NetChallenge2014
                     }
                         
                 }
-            }
-            catch
-            {
+                catch
+                {
+                }
             }
         }
 
@@ -298,6 +298,8 @@ namespace NetChallenge2014
 
         public void checkMarkReset()
         {
+            privExecMode = termConfigMode = hostNameChange = vlan1Config = vlan1NoShut = shVlan = vlanDatabase = false;
+            vlanNameChange = shVlanSecond = fa2Config = fa2Assign = shVlanThird = shVlanSales = shRun = false;
             Control.ControlCollection ctl = this.Controls;
             foreach (Control current in ctl)
             {

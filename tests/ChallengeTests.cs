@@ -41,6 +41,10 @@ namespace NetChallenge2014.Tests
             Assert.True(ticked(challenge, "fa0NoShutChk"));
             Assert.False(ticked(challenge, "fa1Chk"));
             Assert.False(ticked(challenge, "shIpIntBriChk"));
+            //a short entry in the history stops no check of the older ones
+            type("exit", "ip route 10.10.10.0 255.255.255.0 10.10.200.2", "ip");
+            type("interface fa0/1", "ip address 10.10.200.1 255.255.255.0", "no shut", "exit", "ip route 10.10.10.0 255.255.255.0 10.10.100.2");
+            Assert.True(ticked(challenge, "ipRouteChk"));
         }
 
         [Fact]
@@ -84,6 +88,8 @@ namespace NetChallenge2014.Tests
             Assert.True(ticked(challenge, "eigrpChk"));
             Assert.True(ticked(challenge, "networkChk"));
             Assert.False(ticked(challenge, "shRunChk"));
+            type("exit", "exit", "show running-config");
+            Assert.True(ticked(challenge, "shRunChk"));
         }
 
         [Fact]
@@ -91,10 +97,29 @@ namespace NetChallenge2014.Tests
         {
             Form challenge = open(3);
             toConfig();
+            type("router ospf 10", "network 10.0.0.0 0.255.255.255 area 10");
+            Assert.False(ticked(challenge, "ospfChk"));
+            Assert.False(ticked(challenge, "areaChk"));
             type("router ospf 100", "network 10.0.0.0 0.255.255.255 area 100");
             Assert.True(ticked(challenge, "ospfChk"));
             Assert.True(ticked(challenge, "areaChk"));
             Assert.False(ticked(challenge, "shIpProChk"));
+            type("exit", "interface fa0/0", "ip ospf cost 5");
+            Assert.True(ticked(challenge, "costChk"));
+        }
+
+        [Fact]
+        public void CloseButtonStartsTheChallengeAfresh()
+        {
+            Form challenge = open(3);
+            type("", "enable", "Chile");
+            Assert.True(ticked(challenge, "privChkBx"));
+            ((Button)challenge.Controls.Find("closeBtn", true)[0]).PerformClick();
+            Assert.False(challenge.Visible);
+            frm.routerBMenuItem.PerformClick();
+            open(3);
+            type("");
+            Assert.False(ticked(challenge, "privChkBx"));
         }
 
         [Fact]
