@@ -373,7 +373,7 @@ namespace NetChallenge2014
                     output = output + "\r\n\r\n";
                 }
                 output = output + "!\r\n!\r\n!\r\n!\r\n!\r\n";
-                output = output + "ip http server";
+                output = output + "ip http server\r\n";
                 output = output + "!\r\n!\r\n!\r\n!\r\n!\r\n";
                 output = output + "!\r\n";
                 output = output + "line con0\r\n";

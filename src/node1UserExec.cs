@@ -147,11 +147,15 @@ namespace NetChallenge2014
         //8:"show ?"
         //9:"Invalid Command"
         //10:Ambiguous command
+        //11:empty line, nothing to do
         public int commandCheck(string commandEntered)
         {
             int returnValue = 0;
-            string[] wordSeperate = commandEntered.Split(' ');
+            //leading spaces are ignored
+            string[] wordSeperate = commandEntered.TrimStart(' ').Split(' ');
             possibleCommands.Clear();
+            if (wordSeperate[0] == String.Empty)
+                return 11;
 
             foreach (string command in commands)
             {

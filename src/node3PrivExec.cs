@@ -61,7 +61,8 @@ namespace NetChallenge2014
                 //"configure g"/Invalid input
                 case 4:
                     string[] buffer = commandEntered.Split(' ');
-                    global.currentRouter.Update(new String(' ', global.currentRouter.hostname.Length + buffer[1].Length) + "  ^");
+                    //under the last word, after the prompt
+                    global.currentRouter.Update(new String(' ', global.currentRouter.hostname.Length + 1 + commandEntered.Length - buffer[buffer.Length - 1].Length) + "^");
                     global.currentRouter.Update("% Invalid input detected at '^' marker.");
                     break;
 
@@ -132,10 +133,7 @@ namespace NetChallenge2014
 
                 //"show frame-relay"
                 case 15:
-                    global.currentRouter.Update("!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!");
-                    global.currentRouter.Update("!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!");
-                    global.currentRouter.Update("!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!");
-                    global.currentRouter.Update("4284648 bytes copied in 34.012 secs (125975 bytes/sec)");
+                    global.currentRouter.Update("% Type \"show frame-relay ?\" for a list of subcommands");
                     break;
 
                 //"show interface"
@@ -202,6 +200,20 @@ namespace NetChallenge2014
                     global.currentRouter.Update("startup-config");
                     break;
 
+                //"trace 200.200.200.1" reached
+                case 26:
+                    global.currentRouter.Update("Type escape sequence to abort.");
+                    global.currentRouter.Update("Tracing the route to " + commandEntered.Split(' ')[1]);
+                    global.currentRouter.Update("  1 " + commandEntered.Split(' ')[1] + " 4 msec 4 msec 4 msec");
+                    break;
+
+                //"trace 200.200.200.1" timeout
+                case 27:
+                    global.currentRouter.Update("Type escape sequence to abort.");
+                    global.currentRouter.Update("Tracing the route to " + commandEntered.Split(' ')[1]);
+                    global.currentRouter.Update("  1  *  *  *");
+                    break;
+
                 //"exit"
                 case 99:
                     global.currentRouter.currentNode = 0;
@@ -244,6 +256,8 @@ namespace NetChallenge2014
         //23: save running-config to startup-config
         //24: "copy ?"
         //25: "copy running-config ?"
+        //26: "trace 200.200.200.1" reached
+        //27: "trace 200.200.200.1" timeout
         //99: "exit"
         //100: Ambiguous command
 
@@ -436,6 +450,8 @@ namespace NetChallenge2014
                 }
                 else if (commandResult == 4)
                 {
+                    //a source or target that cannot be copied is invalid input
+                    returnValue = 4;
                     try
                     {
                         if (wordSeperate[1] != String.Empty)
@@ -498,7 +514,7 @@ namespace NetChallenge2014
                 {
                     returnValue = 99;
                 }
-                else if (commandResult == 5)
+                else if (commandResult == 5 || commandResult == 6)
                 {
                     try
                     {
@@ -571,6 +587,9 @@ namespace NetChallenge2014
                     {
                         returnValue = 22;
                     }
+                    //"trace" reaches what "ping" reaches
+                    if (commandResult == 6 && returnValue != 22)
+                        returnValue += 6;
                 }
             }
             return returnValue;

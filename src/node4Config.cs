@@ -114,17 +114,17 @@ namespace NetChallenge2014 {
                                         if (currentCommandSplit[4].Split('.').Length == 4) {
                                             global.currentRouter.ipRoute += "\r\nS " + currentCommandSplit[2] + " via " + currentCommandSplit[4];
                                             global.currentRouter.routeList.Add(commandEntered);
-                                        }
+                                        } else throw new FormatException();
                                     } catch {
                                         global.currentRouter.Update(String.Concat(Enumerable.Repeat(" ", global.currentRouter.hostname.Length + commandEntered.Length - 2)) + "         ^");
                                         global.currentRouter.Update("% Invalid input detected at '^' marker.");
                                     }
-                                }
+                                } else throw new FormatException();
                             } catch {
                                 global.currentRouter.Update(String.Concat(Enumerable.Repeat(" ", global.currentRouter.hostname.Length + commandEntered.Length - 2)) + "         ^");
                                 global.currentRouter.Update("% Invalid input detected at '^' marker.");
                             }
-                        }
+                        } else throw new FormatException();
                     } catch {
                         global.currentRouter.Update(String.Concat(Enumerable.Repeat(" ", global.currentRouter.hostname.Length + commandEntered.Length - 2)) + "         ^");
                         global.currentRouter.Update("% Invalid input detected at '^' marker.");
@@ -243,7 +243,7 @@ namespace NetChallenge2014 {
                 } else if (commandResult == 6) {
                     try {
                         if (currentCommandSplit[1] != String.Empty) {
-                            string[] interfaceName = currentCommandSplit[1].Split('0');
+                            string[] interfaceName = currentCommandSplit[1].ToLower().Split('0');
                             if ("fastethernet".StartsWith(interfaceName[0])) {
                                 return 14;
                             } else if("serial".StartsWith(interfaceName[0])) {

@@ -12,6 +12,8 @@ namespace NetChallenge2014 {
         }
 
         public void command(string commandEntered) {
+            //leading spaces are ignored
+            commandEntered = commandEntered.TrimStart(' ');
             string[] currentCommandSplit = commandEntered.Split(' ');
             isCommand = commandCheck(commandEntered);
             switch (isCommand) {
@@ -46,6 +48,10 @@ namespace NetChallenge2014 {
         public int commandCheck(string commandEntered) {
             string[] currentCommandSplit = commandEntered.Split(' ');
             commandResult = 0;
+            //an empty line does nothing
+            if (currentCommandSplit[0] == String.Empty) {
+                return 5;
+            }
 
             foreach (string s in commands) {
                 if (s.StartsWith(currentCommandSplit[0])) {
@@ -56,7 +62,7 @@ namespace NetChallenge2014 {
                 return commandResult;
             } else {
                 try {
-                    if ("?".StartsWith(currentCommandSplit[1])) {
+                    if ("?" == currentCommandSplit[1]) {
                         return 4;
                     }else{
                         return 2;

@@ -98,8 +98,8 @@ namespace NetChallenge2014 {
                     }
                     catch
                     {
-                        global.currentRouter.Update(String.Concat(Enumerable.Repeat(" ", (global.currentRouter.hostname.Length) + commandEntered.Length)) + "       ^");
-                        global.currentRouter.Update("% Invalid input detected at '^' marker.");
+                        //no address or no subnet mask
+                        global.currentRouter.Update("% Incomplete Command");
                     }
                     break;
                 case 5:
@@ -169,7 +169,7 @@ namespace NetChallenge2014 {
                     {
                         if (commandEntry[1] != string.Empty)
                         {
-                            string[] tempStore = commandEntry[1].Split('0');
+                            string[] tempStore = commandEntry[1].ToLower().Split('0');
 
                             //initial check or tempStore[0] is empty to get rid of index out of bounds error
                             if ("fastethernet".StartsWith(tempStore[0])) { return 2; } //fastethernet

@@ -61,6 +61,11 @@ namespace NetChallenge2014.Tests
             type("", "enable", "Chile", "");
             Assert.EndsWith("Router#\r\nRouter#", console());
             Assert.Equal(new object[] { "enable" }, global.RouterA.commands.ToArray());
+            //spaces alone do nothing, and leading spaces are ignored
+            type("exit", "", "  ");
+            Assert.EndsWith("Router>  \r\nRouter>", console());
+            type(" enable");
+            Assert.EndsWith("Password:", console());
         }
 
         [Fact]
@@ -86,6 +91,8 @@ namespace NetChallenge2014.Tests
             Assert.DoesNotContain("\tip address 10.10.20.250", console());
             type("copy running-config startup-config", "show startup-config");
             Assert.Contains("0/0\r\n\tip address 10.10.20.250 255.255.255.0", console());
+            type("show frame-relay");
+            Assert.DoesNotContain("bytes copied", console());
             type("show ip route", "show flash", "show ip protocol");
             Assert.Contains("Codes: C connected", console());
             Assert.Contains("System flash directory", console());
@@ -108,6 +115,10 @@ namespace NetChallenge2014.Tests
             Assert.EndsWith("Success rate is 100 percent (5/5), round-trip min/avg/max = 4/6/8 ms\r\nRouter#", console());
             type("ping");
             Assert.EndsWith("% Incomplete Command\r\nRouter#", console());
+            type("trace 10.10.20.250");
+            Assert.EndsWith("Tracing the route to 10.10.20.250\r\n  1 10.10.20.250 4 msec 4 msec 4 msec\r\nRouter#", console());
+            type("trace 10.10.5.250");
+            Assert.EndsWith("  1  *  *  *\r\nRouter#", console());
         }
 
         [Fact]
@@ -134,7 +145,9 @@ namespace NetChallenge2014.Tests
         public void LineConfigSetsTheVtyPassword()
         {
             toConfig();
-            type("line vty 0 4", "password cisco", "exit");
+            type("line vty 0 4", "  ", " password cisco");
+            Assert.EndsWith("Router(config-line)#", console());
+            type("exit");
             Assert.Equal("cisco", global.RouterA.vtyPassword);
             Assert.EndsWith("Router(config)#", console());
         }
