@@ -9,7 +9,7 @@ namespace NetChallenge2014
         private string[] commands = new string[] { "?", "configure", "show", "copy", "vlan", "exit" };
         private string[] showCommands = new string[] { "?", "running-config", "ip", "startup-config", "frame-relay", "interface", "flash", "vlan" };
         private string[] copyCommands = new string[] { "?", "running-config", "tftp", "flash" };
-        private string[] showIpCommands = new string[] { "?", "interface", "protocol" };
+        private string[] showIpCommands = new string[] { "?", "interface", "protocol", "route" };
         private Stack<string> possibleCommands = new Stack<string>();
         private int isCommand;
         private int commandResult;
@@ -52,7 +52,8 @@ namespace NetChallenge2014
                     break;
                 case 4: // invalid input
                     string[] input = commandEntered.Split(' ');
-                    global.currentRouter.Update(new String(' ', global.currentRouter.hostname.Length + input[1].Length) + "  ^");
+                    //under the last word, after the prompt
+                    global.currentRouter.Update(new String(' ', global.currentRouter.hostname.Length + 1 + commandEntered.Length - input[input.Length - 1].Length) + "^");
                     global.currentRouter.Update("% Invalid input detected at '^' marker.");
                     break;
                 case 5: // type enter show commands for list
@@ -100,11 +101,8 @@ namespace NetChallenge2014
                 case 14: //show startup-config
                     global.currentRouter.Update(global.currentRouter.runningConfig);
                     break;
-                case 15:
-                    global.currentRouter.Update("!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!");
-                    global.currentRouter.Update("!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!");
-                    global.currentRouter.Update("!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!");
-                    global.currentRouter.Update("4284648 bytes copied in 34.012 secs (125975 bytes/sec)");
+                case 15: // show frame-relay
+                    global.currentRouter.Update("% Type \"show frame-relay ?\" for a list of subcommands");
                     break;
                 case 16:
                     global.currentRouter.Update("TODO:Router will get this information from interface classes");
@@ -339,7 +337,7 @@ namespace NetChallenge2014
                                                         return 28;
                                                     else if ("name".StartsWith(arrayCommand[2]))
                                                     {
-                                                        if (arrayCommand[3] != String.Empty)
+                                                        if (arrayCommand.Length > 3 && arrayCommand[3] != String.Empty)
                                                         {
                                                             if (arrayCommand[3] == "?")
                                                                 return 29;
@@ -347,7 +345,7 @@ namespace NetChallenge2014
                                                                 return 30;
                                                         }
                                                         else
-                                                            global.currentRouter.Update("% Incomplete Command");
+                                                            return 22;
                                                     }
                                                 }
                                                 else
@@ -357,7 +355,7 @@ namespace NetChallenge2014
                                             {
                                                 return 27;
                                             }
-                                            break;
+                                            return 4;
                                         default:
                                             return 17;
                                     }
@@ -423,7 +421,8 @@ namespace NetChallenge2014
                         {
                             return 22;
                         }
-                        break;
+                        // a source or target that cannot be copied is invalid input
+                        return 4;
                     case 6:
                         return 99;
                     case 5:

@@ -246,6 +246,7 @@ namespace NetChallenge2014
                                                 global.currentRouter.ipRoute += "\r\nS " + arguments[2] + " via " + arguments[4];
                                                 global.currentRouter.routeList.Add(commandEntered);
                                             }
+                                            else throw new FormatException();
                                         }
                                         catch 
                                         {
@@ -253,6 +254,7 @@ namespace NetChallenge2014
                                             global.currentRouter.Update("% Invalid input detected at '^' marker.");
                                         }
                                     }
+                                    else throw new FormatException();
                                 }
                                 catch 
                                 {
@@ -260,6 +262,7 @@ namespace NetChallenge2014
                                     global.currentRouter.Update("% Invalid input detected at '^' marker.");
                                 }
                             }
+                            else throw new FormatException();
                         }
                         catch 
                         {
@@ -489,7 +492,7 @@ namespace NetChallenge2014
                     {
                         if (arguments[1] != string.Empty)
                         {
-                            string[] vlanPort = arguments[1].Split('0');
+                            string[] vlanPort = arguments[1].ToLower().Split('0');
                             if ("fastethernet".StartsWith(vlanPort[0]))
                             {
                                 result = 14;

@@ -61,7 +61,7 @@ namespace NetChallenge2014
                     try
                     {
                         short vlanPort = short.Parse(arguments[1].Substring(arguments[1].Length - 1, 1));
-                        global.currentRouter.currentInteface = global.currentRouter.vlan[vlanPort];
+                        global.currentRouter.currentInteface = global.currentRouter.vlan[vlanPort - 1];
                         global.currentRouter.currentNode = 12;
                     }
                     catch
@@ -79,13 +79,22 @@ namespace NetChallenge2014
                     break;
                 case 4:
                     //ip address
-                    if (arguments[1] == "?")
+                    if (arguments.Length < 2)
+                    {
+                        global.currentRouter.Update("% Incomplete Command");
+                    }
+                    else if (arguments[1] == "?")
                     {
                         global.currentRouter.Update("address");
                     }
                     else if (arguments[1] == "address")
                     {
-                        if (arguments[2] == "?")
+                        //an address and a subnet mask, or "?"
+                        if (arguments.Length < 4 && arguments[arguments.Length - 1] != "?")
+                        {
+                            global.currentRouter.Update("% Incomplete Command");
+                        }
+                        else if (arguments[2] == "?")
                         {
                             global.currentRouter.Update("A.B.C.D  IP address");
                         }
@@ -244,12 +253,12 @@ namespace NetChallenge2014
                     {
                         if (arguments[1] != string.Empty)
                         {
-                            string[] vlanPort = arguments[1].Split('0');
+                            string[] vlanPort = arguments[1].ToLower().Split('0');
                             if ("fastethernet".StartsWith(vlanPort[0]))
                             {
                                 return 2;
                             }
-                            if ("vlan".StartsWith(vlanPort[0]))
+                            if ("vlan".StartsWith(vlanPort[0].TrimEnd('1', '2', '3', '4')))
                             {
                                 return 7;
                             }
@@ -298,7 +307,7 @@ namespace NetChallenge2014
                 else if (commandResult == 7)
                 {
 
-                    if (arguments[1] != string.Empty)
+                    if (arguments.Length > 1 && arguments[1] != string.Empty)
                     {
                         if (arguments[1] == "?")
                         {
@@ -307,7 +316,7 @@ namespace NetChallenge2014
                         }
                         else if (arguments[1] == "mode")
                         {
-                            if (arguments[2] != string.Empty)
+                            if (arguments.Length > 2 && arguments[2] != string.Empty)
                             {
                                 if (arguments[2] == "?")
                                 {
@@ -331,7 +340,7 @@ namespace NetChallenge2014
                         }
                         else if (arguments[1] == "access")
                         {
-                            if (arguments[2] != string.Empty)
+                            if (arguments.Length > 2 && arguments[2] != string.Empty)
                             {
                                 if (arguments[2] == "?")
                                 {
@@ -340,7 +349,7 @@ namespace NetChallenge2014
                                 }
                                 else if (arguments[2] == "vlan")
                                 {
-                                    if (arguments[3] != string.Empty)
+                                    if (arguments.Length > 3 && arguments[3] != string.Empty)
                                     {
                                         if (arguments[3] == "?")
                                         {

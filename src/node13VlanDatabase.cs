@@ -134,7 +134,8 @@ namespace NetChallenge2014
                     {
                     if (arguments[1] != string.Empty)
                     {
-                        string[] vlaNummer = arguments[1].Split('0');
+                        //the whole number: vlan 20 is not vlan 2
+                        string[] vlaNummer = { arguments[1] };
                         //vlanx ?
                         if ("?".StartsWith(vlaNummer[0]))
                         {

@@ -188,6 +188,8 @@ namespace NetChallenge2014
         int commandCheck(String commandEntered)
         {
             String[] chopUp = commandEntered.Split(' ');
+            if (commandEntered.Trim() == String.Empty)
+                return 95;  // Empty command
 
             // Check if command is acceptable in the commands[] and be sure it's not
             // a set of chars in the middle of the word (i.e. equals instead of just equal)

@@ -50,6 +50,7 @@ namespace NetChallenge2014
             //7 Show history
             //8 Show commands
             //9 Invalid input 
+            //11 Empty line, nothing to do
             switch (isCommand)
             {
                 //  ============================================= Case 0
@@ -178,9 +179,12 @@ namespace NetChallenge2014
         // The commandEntered is the input taken from the user using listbox
         public int commandCheck(String commandEntered)
         {
-            String[] chopUp = commandEntered.Split(' ');
+            // Leading spaces are ignored
+            String[] chopUp = commandEntered.TrimStart(' ').Split(' ');
 
             possibleCommands.Clear();
+            if (chopUp[0] == String.Empty)
+                return 11;
 
             // Check if command is acceptable in the commands[] and be sure it's not
             // a set of chars in the middle of the word (i.e. equals instead of just equal)

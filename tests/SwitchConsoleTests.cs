@@ -30,6 +30,8 @@ namespace NetChallenge2014.Tests
             Assert.Contains("1        undefined            administratively down                     fa0/0, fa0/1, fa0/2, fa0/3", console());
             type("show running-config");
             Assert.Contains("interface vlan1\r\n\tno ip address\r\n\t\tshutdown\r\n\r\ninterface vlan2", console());
+            type("show ip route");
+            Assert.Contains("Switch#show ip route\r\nCodes: C connected", console());
             type("show vlan name vlan1");
             Assert.Contains("VLAN Name          Status                 Ports\r\n vlan1              up            fa0/0", console());
             type("vlan database");
@@ -51,6 +53,21 @@ namespace NetChallenge2014.Tests
             Assert.EndsWith("switch-A#", console());
             Assert.True(global.Switch.vlan2set);
             Assert.True(global.Switch.fa02set);
+        }
+
+        [Fact]
+        public void SwitchInterfaceConfigReportsIncompleteCommandsAndTakesEveryInterfaceName()
+        {
+            toConfig();
+            type("interface FastEthernet0/2");
+            Assert.Same(global.Switch.fastEthernet[2], global.Switch.currentInteface);
+            foreach (string line in new[] { "ip", "ip address", "ip address 10.10.20.1", "switchport", "switchport mode", "switchport access", "switchport access vlan" })
+            {
+                type(line);
+                Assert.EndsWith("Switch(config-if)#" + line + "\r\n% Incomplete Command\r\nSwitch(config-if)#", console());
+            }
+            type("interface vlan1", "ip address 10.10.20.250 255.255.255.0");
+            Assert.Equal("10.10.20.250", global.Switch.vlan1.getIp());
         }
 
         [Fact]
