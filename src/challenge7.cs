@@ -99,7 +99,7 @@ namespace NetChallenge2014
                 //Go through each element in the commands list and see if any of them match what the command is suppose to be
                 for (int i = 0; i < presentCommands.Length; i++)
                 {
-                    String[] splitLine = presentCommands[i].ToString().Split(' ');
+                    String[] splitLine = presentCommands[i].ToString().Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                     //ospf check
                     if (splitLine.Length == 3)
                     {

@@ -103,7 +103,7 @@ namespace NetChallenge2014
             {
                 try
                 {
-                    string[] temp = commandArray[i].ToString().Split(' ');
+                    string[] temp = commandArray[i].ToString().Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                     if (global.currentRouter.currentNode == 10)
                     {
                         if (temp.Length == 3)

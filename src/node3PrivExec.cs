@@ -200,18 +200,13 @@ namespace NetChallenge2014
                     global.currentRouter.Update("startup-config");
                     break;
 
-                //"trace 200.200.200.1" reached
+                //"trace 200.200.200.1" reached or timeout
                 case 26:
-                    global.currentRouter.Update("Type escape sequence to abort.");
-                    global.currentRouter.Update("Tracing the route to " + commandEntered.Split(' ')[1]);
-                    global.currentRouter.Update("  1 " + commandEntered.Split(' ')[1] + " 4 msec 4 msec 4 msec");
-                    break;
-
-                //"trace 200.200.200.1" timeout
                 case 27:
+                    string target = commandEntered.Split(' ')[1];
                     global.currentRouter.Update("Type escape sequence to abort.");
-                    global.currentRouter.Update("Tracing the route to " + commandEntered.Split(' ')[1]);
-                    global.currentRouter.Update("  1  *  *  *");
+                    global.currentRouter.Update("Tracing the route to " + target);
+                    global.currentRouter.Update(isCommand == 26 ? "  1 " + target + " 4 msec 4 msec 4 msec" : "  1  *  *  *");
                     break;
 
                 //"exit"
