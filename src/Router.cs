@@ -12,7 +12,7 @@ namespace NetChallenge2014
         public Interface[] vlan;
 
         //A pointer variable used in the packet tracer use cases (i.e., commands) to know which interface to modified
-        public Interface currentInteface;
+        public Interface currentInterface;
 
 
         //Router data

@@ -103,8 +103,8 @@ namespace NetChallenge2014
                     try
                     {
                         short vlanPort = short.Parse(arguments[1].Substring(arguments[1].Length - 1, 1));
-                        global.currentRouter.currentInteface = global.currentRouter.fastEthernet[vlanPort];
-                        if (global.currentRouter.currentInteface.privateName == "FastEthernet0/2")
+                        global.currentRouter.currentInterface = global.currentRouter.fastEthernet[vlanPort];
+                        if (global.currentRouter.currentInterface.privateName == "FastEthernet0/2")
                         {
                             global.currentRouter.fa02set = true;
                         }
@@ -127,22 +127,22 @@ namespace NetChallenge2014
                         {
                             if (arguments[2] == "1")
                             {
-                                global.currentRouter.currentInteface = global.currentRouter.vlan1;
+                                global.currentRouter.currentInterface = global.currentRouter.vlan1;
                                 global.currentRouter.currentNode = 12;
                             }
                             else if (arguments[2] == "2")
                             {
-                                global.currentRouter.currentInteface = global.currentRouter.vlan2;
+                                global.currentRouter.currentInterface = global.currentRouter.vlan2;
                                 global.currentRouter.currentNode = 12;
                             }
                             else if (arguments[2] == "3")
                             {
-                                global.currentRouter.currentInteface = global.currentRouter.vlan3;
+                                global.currentRouter.currentInterface = global.currentRouter.vlan3;
                                 global.currentRouter.currentNode = 12;
                             }
                             else if (arguments[2] == "4")
                             {
-                                global.currentRouter.currentInteface = global.currentRouter.vlan4;
+                                global.currentRouter.currentInterface = global.currentRouter.vlan4;
                                 global.currentRouter.currentNode = 12;
                             }
                             else if (arguments[2] == "?")
@@ -159,22 +159,22 @@ namespace NetChallenge2014
                         {
                             if (arguments[1] == "vlan1")
                             {
-                                global.currentRouter.currentInteface = global.currentRouter.vlan1;
+                                global.currentRouter.currentInterface = global.currentRouter.vlan1;
                                 global.currentRouter.currentNode = 12;
                             }
                             else if (arguments[1] == "vlan2")
                             {
-                                global.currentRouter.currentInteface = global.currentRouter.vlan2;
+                                global.currentRouter.currentInterface = global.currentRouter.vlan2;
                                 global.currentRouter.currentNode = 12;
                             }
                             else if (arguments[1] == "vlan3")
                             {
-                                global.currentRouter.currentInteface = global.currentRouter.vlan3;
+                                global.currentRouter.currentInterface = global.currentRouter.vlan3;
                                 global.currentRouter.currentNode = 12;
                             }
                             else if (arguments[1] == "vlan4")
                             {
-                                global.currentRouter.currentInteface = global.currentRouter.vlan4;
+                                global.currentRouter.currentInterface = global.currentRouter.vlan4;
                                 global.currentRouter.currentNode = 12;
                             }
                             else
@@ -188,22 +188,22 @@ namespace NetChallenge2014
                     {
                         if (arguments[1] == "vlan1")
                         {
-                            global.currentRouter.currentInteface = global.currentRouter.vlan1;
+                            global.currentRouter.currentInterface = global.currentRouter.vlan1;
                             global.currentRouter.currentNode = 12;
                         }
                         else if (arguments[1] == "vlan2")
                         {
-                            global.currentRouter.currentInteface = global.currentRouter.vlan2;
+                            global.currentRouter.currentInterface = global.currentRouter.vlan2;
                             global.currentRouter.currentNode = 12;
                         }
                         else if (arguments[1] == "vlan3")
                         {
-                            global.currentRouter.currentInteface = global.currentRouter.vlan3;
+                            global.currentRouter.currentInterface = global.currentRouter.vlan3;
                             global.currentRouter.currentNode = 12;
                         }
                         else if (arguments[1] == "vlan4")
                         {
-                            global.currentRouter.currentInteface = global.currentRouter.vlan4;
+                            global.currentRouter.currentInterface = global.currentRouter.vlan4;
                             global.currentRouter.currentNode = 12;
                         }
                         else
@@ -276,22 +276,22 @@ namespace NetChallenge2014
                     {
                         if (arguments[1] == "1")
                         {
-                            global.currentRouter.currentInteface = global.currentRouter.vlan1;
+                            global.currentRouter.currentInterface = global.currentRouter.vlan1;
                             global.currentRouter.currentNode = 14;
                         }
                         else if (arguments[1] == "2")
                         {
-                            global.currentRouter.currentInteface = global.currentRouter.vlan2;
+                            global.currentRouter.currentInterface = global.currentRouter.vlan2;
                             global.currentRouter.currentNode = 14;
                         }
                         else if (arguments[1] == "3")
                         {
-                            global.currentRouter.currentInteface = global.currentRouter.vlan3;
+                            global.currentRouter.currentInterface = global.currentRouter.vlan3;
                             global.currentRouter.currentNode = 14;
                         }
                         else if (arguments[1] == "4")
                         {
-                            global.currentRouter.currentInteface = global.currentRouter.vlan4;
+                            global.currentRouter.currentInterface = global.currentRouter.vlan4;
                             global.currentRouter.currentNode = 14;
                         }
                         else if (arguments[1] == "?")

@@ -47,7 +47,7 @@ namespace NetChallenge2014
                     try
                     {
                         short vlanPort = short.Parse(arguments[1].Substring(arguments[1].Length - 1, 1));
-                        global.currentRouter.currentInteface = global.currentRouter.fastEthernet[vlanPort];
+                        global.currentRouter.currentInterface = global.currentRouter.fastEthernet[vlanPort];
                         global.currentRouter.currentNode = 12;
                     }
                     catch
@@ -61,7 +61,7 @@ namespace NetChallenge2014
                     try
                     {
                         short vlanPort = short.Parse(arguments[1].Substring(arguments[1].Length - 1, 1));
-                        global.currentRouter.currentInteface = global.currentRouter.vlan[vlanPort - 1];
+                        global.currentRouter.currentInterface = global.currentRouter.vlan[vlanPort - 1];
                         global.currentRouter.currentNode = 12;
                     }
                     catch
@@ -72,10 +72,10 @@ namespace NetChallenge2014
                     break;
                 case 3:
                     //shut
-                    global.currentRouter.currentInteface.shut = true;
+                    global.currentRouter.currentInterface.shut = true;
 
                     currentTime = DateTime.Now.ToString("MMM  d HH:mm:ss.fff");
-                    global.currentRouter.Update("*" + currentTime + ": %LINEPROTO-5-UPDOWN: Line protocol Interface " + global.currentRouter.currentInteface.privateName + ", changed state to down");
+                    global.currentRouter.Update("*" + currentTime + ": %LINEPROTO-5-UPDOWN: Line protocol Interface " + global.currentRouter.currentInterface.privateName + ", changed state to down");
                     break;
                 case 4:
                     //ip address
@@ -108,7 +108,7 @@ namespace NetChallenge2014
                             {
                                 if (arguments[2] != string.Empty && arguments[3] != string.Empty)
                                 {
-                                    int ipCheck = global.currentRouter.currentInteface.convertIpAddress(arguments[2], arguments[3]);
+                                    int ipCheck = global.currentRouter.currentInterface.convertIpAddress(arguments[2], arguments[3]);
                                     if (ipCheck != 0)
                                     {
                                         if (ipCheck == 1)
@@ -146,10 +146,10 @@ namespace NetChallenge2014
                     //no shut
                     if ("shut".StartsWith(arguments[1]))
                     {
-                        global.currentRouter.currentInteface.shut = false;
+                        global.currentRouter.currentInterface.shut = false;
 
                         currentTime = DateTime.Now.ToString("MMM  d HH:mm:ss.fff");
-                        global.currentRouter.Update("*" + currentTime + ": %LINEPROTO-5-UPDOWN: Line protocol Interface " + global.currentRouter.currentInteface.privateName + ", changed state to up");
+                        global.currentRouter.Update("*" + currentTime + ": %LINEPROTO-5-UPDOWN: Line protocol Interface " + global.currentRouter.currentInterface.privateName + ", changed state to up");
                     }
                     else if ("?".StartsWith(arguments[1]))
                     {
@@ -176,15 +176,15 @@ namespace NetChallenge2014
                         }
                         else if (arguments[3] == "2")
                         {
-                            global.currentRouter.vlan2.ports += global.currentRouter.currentInteface.privateName;
+                            global.currentRouter.vlan2.ports += global.currentRouter.currentInterface.privateName;
                         }
                         else if (arguments[3] == "3")
                         {
-                            global.currentRouter.vlan3.ports += global.currentRouter.currentInteface.privateName;
+                            global.currentRouter.vlan3.ports += global.currentRouter.currentInterface.privateName;
                         }
                         else if (arguments[3] == "4")
                         {
-                            global.currentRouter.vlan4.ports += global.currentRouter.currentInteface.privateName;
+                            global.currentRouter.vlan4.ports += global.currentRouter.currentInterface.privateName;
                         }
                     }
                     catch

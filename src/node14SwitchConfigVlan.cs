@@ -55,8 +55,8 @@ namespace NetChallenge2014
                     {
                         if (global.currentRouter.currentVlan == 1)
                         {
-                            global.currentRouter.currentInteface = global.currentRouter.vlan1;
-                            global.currentRouter.currentInteface.vlanName = chopUp[1];
+                            global.currentRouter.currentInterface = global.currentRouter.vlan1;
+                            global.currentRouter.currentInterface.vlanName = chopUp[1];
                             global.currentRouter.currentNode = 14;
                             global.currentRouter.vlan1set = true;
                         }
@@ -67,8 +67,8 @@ namespace NetChallenge2014
                                 global.currentRouter.vlan2.privateName = "Sales";
                             }
 
-                            global.currentRouter.currentInteface = global.currentRouter.vlan2;
-                            global.currentRouter.currentInteface.vlanName = chopUp[1];
+                            global.currentRouter.currentInterface = global.currentRouter.vlan2;
+                            global.currentRouter.currentInterface.vlanName = chopUp[1];
                             global.currentRouter.currentNode = 14;
                             global.currentRouter.vlan2set = true;
                         }
@@ -76,14 +76,14 @@ namespace NetChallenge2014
 
                         else if (global.currentRouter.currentVlan == 3)
                         {
-                            global.currentRouter.currentInteface = global.currentRouter.vlan3;
-                            global.currentRouter.currentInteface.vlanName = chopUp[1];
+                            global.currentRouter.currentInterface = global.currentRouter.vlan3;
+                            global.currentRouter.currentInterface.vlanName = chopUp[1];
                             global.currentRouter.currentNode = 14;
                         }
                         else if (global.currentRouter.currentVlan == 4)
                         {
-                            global.currentRouter.currentInteface = global.currentRouter.vlan4;
-                            global.currentRouter.currentInteface.vlanName = chopUp[1];
+                            global.currentRouter.currentInterface = global.currentRouter.vlan4;
+                            global.currentRouter.currentInterface.vlanName = chopUp[1];
                             global.currentRouter.currentNode = 14;
                         }
                     }
@@ -99,27 +99,27 @@ namespace NetChallenge2014
                         else if (global.currentRouter.currentVlan == 1)
                         {
 
-                            global.currentRouter.currentInteface = global.currentRouter.vlan1;
-                            global.currentRouter.currentInteface.vlanName = "VLAN0001";
+                            global.currentRouter.currentInterface = global.currentRouter.vlan1;
+                            global.currentRouter.currentInterface.vlanName = "VLAN0001";
                             global.currentRouter.currentNode = 14;
                             global.currentRouter.vlan1set = true;
                         }
                         else if (global.currentRouter.currentVlan == 2)
                         {
-                            global.currentRouter.currentInteface = global.currentRouter.vlan2;
-                            global.currentRouter.currentInteface.vlanName = "VLAN0002";
+                            global.currentRouter.currentInterface = global.currentRouter.vlan2;
+                            global.currentRouter.currentInterface.vlanName = "VLAN0002";
                             global.currentRouter.currentNode = 14;
                         }
                         else if (global.currentRouter.currentVlan == 3)
                         {
-                            global.currentRouter.currentInteface = global.currentRouter.vlan3;
-                            global.currentRouter.currentInteface.vlanName = "VLAN0003";
+                            global.currentRouter.currentInterface = global.currentRouter.vlan3;
+                            global.currentRouter.currentInterface.vlanName = "VLAN0003";
                             global.currentRouter.currentNode = 14;
                         }
                         else if (global.currentRouter.currentVlan == 4)
                         {
-                            global.currentRouter.currentInteface = global.currentRouter.vlan4;
-                            global.currentRouter.currentInteface.vlanName = "VLAN0004";
+                            global.currentRouter.currentInterface = global.currentRouter.vlan4;
+                            global.currentRouter.currentInterface.vlanName = "VLAN0004";
                             global.currentRouter.currentNode = 14;
                         }
 

@@ -73,7 +73,7 @@ namespace NetChallenge2014 {
                 case 14:
                     try {
                         short test = Int16.Parse(currentCommandSplit[1].Substring(currentCommandSplit[1].Length - 1, 1));
-                        global.currentRouter.currentInteface = global.currentRouter.fastEthernet[test];
+                        global.currentRouter.currentInterface = global.currentRouter.fastEthernet[test];
                         global.currentRouter.currentNode = 6;
                     } catch {
                         global.currentRouter.Update(String.Concat(Enumerable.Repeat(" ", global.currentRouter.hostname.Length + commandEntered.Length - 2)) + "         ^");
@@ -86,7 +86,7 @@ namespace NetChallenge2014 {
                 case 16:
                     try {
                         short test = Int16.Parse(currentCommandSplit[1].Substring(currentCommandSplit[1].Length - 1, 1));
-                        global.currentRouter.currentInteface = global.currentRouter.serial[test];
+                        global.currentRouter.currentInterface = global.currentRouter.serial[test];
                         global.currentRouter.currentNode = 6;
                     } catch {
                         global.currentRouter.Update(String.Concat(Enumerable.Repeat(" ", global.currentRouter.hostname.Length + commandEntered.Length - 2)) + "         ^");

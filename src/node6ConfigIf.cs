@@ -43,7 +43,7 @@ namespace NetChallenge2014 {
                     try
                     {
                         short rowNumber = short.Parse(commandEntry[1].Substring(commandEntry[1].Length - 1, 1));
-                        global.currentRouter.currentInteface = global.currentRouter.fastEthernet[rowNumber];
+                        global.currentRouter.currentInterface = global.currentRouter.fastEthernet[rowNumber];
                         global.currentRouter.currentNode = 6; //Stay on the 6th node
                     }
                     catch
@@ -56,7 +56,7 @@ namespace NetChallenge2014 {
                     try
                     {
                         short rowNumber = short.Parse(commandEntry[1].Substring(commandEntry[1].Length - 1, 1));
-                        global.currentRouter.currentInteface = global.currentRouter.serial[rowNumber];
+                        global.currentRouter.currentInterface = global.currentRouter.serial[rowNumber];
                         global.currentRouter.currentNode = 6; //Stay on the 6th node
                     }
                     catch
@@ -67,9 +67,9 @@ namespace NetChallenge2014 {
                     break;
                 case 3:
                     //sets interface non-private state to shut
-                    global.currentRouter.currentInteface.shut = true;
+                    global.currentRouter.currentInterface.shut = true;
                     currentTime = DateTime.Now.ToString("MMM  d HH:mm:ss.fff");
-                    global.currentRouter.Update("*" + currentTime + ": %LINEPROTO-5-UPDOWN: Line protocol Interface " + global.currentRouter.currentInteface.privateName + ", changed state to down");
+                    global.currentRouter.Update("*" + currentTime + ": %LINEPROTO-5-UPDOWN: Line protocol Interface " + global.currentRouter.currentInterface.privateName + ", changed state to down");
                     break;
                 case 4:
                     try
@@ -79,7 +79,7 @@ namespace NetChallenge2014 {
                             //converts the strings to an actual ip address
                             //on the current interface, if this function doesn't excute properly
                             //it'll return an error
-                            int errorCode = global.currentRouter.currentInteface.convertIpAddress(commandEntry[2], commandEntry[3]);
+                            int errorCode = global.currentRouter.currentInterface.convertIpAddress(commandEntry[2], commandEntry[3]);
                             if (errorCode != 0)
                             {
                                 if(errorCode == 1) {
@@ -104,9 +104,9 @@ namespace NetChallenge2014 {
                     break;
                 case 5:
                     //sets interface non-private state to active
-                    global.currentRouter.currentInteface.shut = false;
+                    global.currentRouter.currentInterface.shut = false;
                     currentTime = DateTime.Now.ToString("MMM  d HH:mm:ss.fff"); //date is a little random, but i can't see anything about it
-                    global.currentRouter.Update("*" + currentTime + ": %LINEPROTO-5-UPDOWN: Line protocol Interface " + global.currentRouter.currentInteface.privateName + ", changed state to up");
+                    global.currentRouter.Update("*" + currentTime + ": %LINEPROTO-5-UPDOWN: Line protocol Interface " + global.currentRouter.currentInterface.privateName + ", changed state to up");
                     break;
                 case 6:
                     global.currentRouter.currentNode = 4;
@@ -115,7 +115,7 @@ namespace NetChallenge2014 {
                     try
                     {
                         //only on serial interfaces
-                        serialInterface temp = global.currentRouter.currentInteface as serialInterface;
+                        serialInterface temp = global.currentRouter.currentInterface as serialInterface;
                         temp.clockspeed = int.Parse(commandEntry[1]);
                     }
                     catch

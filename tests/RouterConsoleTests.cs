@@ -130,7 +130,7 @@ namespace NetChallenge2014.Tests
             type("line vty 0 4");
             Assert.EndsWith("RouterA(config-line)#", console());
             type("exit", "interface serial0/1");
-            Assert.Same(global.RouterA.serial[1], global.RouterA.currentInteface);
+            Assert.Same(global.RouterA.serial[1], global.RouterA.currentInterface);
             Assert.EndsWith("RouterA(config-if)#", console());
             type("exit", "router ospf");
             Assert.EndsWith("RouterA(config-router)#", console());

@@ -60,7 +60,7 @@ namespace NetChallenge2014.Tests
         {
             toConfig();
             type("interface FastEthernet0/2");
-            Assert.Same(global.Switch.fastEthernet[2], global.Switch.currentInteface);
+            Assert.Same(global.Switch.fastEthernet[2], global.Switch.currentInterface);
             foreach (string line in new[] { "ip", "ip address", "ip address 10.10.20.1", "switchport", "switchport mode", "switchport access", "switchport access vlan" })
             {
                 type(line);
