@@ -157,8 +157,8 @@ namespace NetChallenge2014
                     protocol = "up";
                 }
 
-                string beta = "\r\n" + name + "   " + ipAddress + "     YES  unset  " + status+ "  " + protocol;
-                append = append + beta;
+                string row = "\r\n" + name + "   " + ipAddress + "     YES  unset  " + status+ "  " + protocol;
+                append = append + row;
             }
 
             foreach (serialInterface n in serial)
@@ -187,8 +187,8 @@ namespace NetChallenge2014
                     status = "up";
                     protocol = "up";
                 }
-                string beta = "\r\n" + name + "   " + ipAddress + "     YES  unset  " + status+ "  " + protocol;
-                append = append + beta;
+                string row = "\r\n" + name + "   " + ipAddress + "     YES  unset  " + status+ "  " + protocol;
+                append = append + row;
             }
             this.Update(append);
         }
@@ -212,8 +212,8 @@ namespace NetChallenge2014
                     status = "up";
                 }
 
-                string lambda = "\r\n" + number + "        " + name + "            " + status + "                     " + ports; 
-                append = append + lambda;
+                string row = "\r\n" + number + "        " + name + "            " + status + "                     " + ports; 
+                append = append + row;
             }
             this.Update(append);
         }

@@ -103,16 +103,16 @@ namespace NetChallenge2014
             {
                 try
                 {
-                    string[] temp = commandArray[i].ToString().Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] words = commandArray[i].ToString().Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                     if (global.currentRouter.currentNode == 10)
                     {
-                        if (temp.Length == 3)
+                        if (words.Length == 3)
                         {
-                            if ("show".StartsWith(temp[0]) || "sh".StartsWith(temp[0]))
+                            if ("show".StartsWith(words[0]) || "sh".StartsWith(words[0]))
                             {
-                                if ("vlan".StartsWith(temp[1]))
+                                if ("vlan".StartsWith(words[1]))
                                 {
-                                    if ("brief".StartsWith(temp[2]))
+                                    if ("brief".StartsWith(words[2]))
                                     {
                                         shVlan = true;
                                     }
@@ -122,30 +122,30 @@ namespace NetChallenge2014
                     }
                     if (global.currentRouter.fa02set == true)
                     {
-                        if ("int".StartsWith(temp[0]) || "interface".StartsWith(temp[0]))
+                        if ("int".StartsWith(words[0]) || "interface".StartsWith(words[0]))
                         {
-                            if ("fa0/2".StartsWith(temp[1]))
+                            if ("fa0/2".StartsWith(words[1]))
                             {
                                 fa2Config = true;
                             }
-                            else if ("fa".StartsWith(temp[1]))
+                            else if ("fa".StartsWith(words[1]))
                             {
-                                if ("0/2".StartsWith(temp[2]))
+                                if ("0/2".StartsWith(words[2]))
                                 {
                                     fa2Config = true;
                                 }
                             }
                         }
                     }
-                    if (temp.Length == 4)
+                    if (words.Length == 4)
                     {
-                        if ("switchport".StartsWith(temp[0]))
+                        if ("switchport".StartsWith(words[0]))
                         {
-                            if ("access".StartsWith(temp[1]))
+                            if ("access".StartsWith(words[1]))
                             {
-                                if ("vlan".StartsWith(temp[2]))
+                                if ("vlan".StartsWith(words[2]))
                                 {
-                                    if ("2" == temp[3])
+                                    if ("2" == words[3])
                                     {
                                         fa2Assign = true;
                                     }
@@ -153,17 +153,17 @@ namespace NetChallenge2014
                             }
                         }
                     }
-                    if (temp.Length == 4)
+                    if (words.Length == 4)
                     {
                         if (global.currentRouter.currentNode == 10)
                         {
-                            if ("show".StartsWith(temp[0]) || "sh".StartsWith(temp[0]))
+                            if ("show".StartsWith(words[0]) || "sh".StartsWith(words[0]))
                             {
-                                if ("vlan".StartsWith(temp[1]))
+                                if ("vlan".StartsWith(words[1]))
                                 {
-                                    if ("name".StartsWith(temp[2]))
+                                    if ("name".StartsWith(words[2]))
                                     {
-                                        if ("Sales" == temp[3])
+                                        if ("Sales" == words[3])
                                         {
                                             shVlanSecond = true;
                                         }
@@ -172,30 +172,30 @@ namespace NetChallenge2014
                             }
                         }
                     }
-                    if (temp.Length == 2)
+                    if (words.Length == 2)
                     {
                         if (fa2Assign == true)
                         {
-                            if ("show".StartsWith(temp[0]) || "sh".StartsWith(temp[0]))
+                            if ("show".StartsWith(words[0]) || "sh".StartsWith(words[0]))
                             {
-                                if ("vlan".StartsWith(temp[1]))
+                                if ("vlan".StartsWith(words[1]))
                                 {
                                     shVlanThird = true;
                                 }
                             }
                         }
                     }
-                    if (temp.Length == 4)
+                    if (words.Length == 4)
                     {
                         if (global.currentRouter.currentNode == 10 && fa2Assign == true)
                         {
-                            if ("show".StartsWith(temp[0]) || "sh".StartsWith(temp[0]))
+                            if ("show".StartsWith(words[0]) || "sh".StartsWith(words[0]))
                             {
-                                if ("vlan".StartsWith(temp[1]))
+                                if ("vlan".StartsWith(words[1]))
                                 {
-                                    if ("name".StartsWith(temp[2]))
+                                    if ("name".StartsWith(words[2]))
                                     {
-                                        if ("Sales" == temp[3])
+                                        if ("Sales" == words[3])
                                         {
                                             shVlanSales = true;
                                         }
@@ -204,11 +204,11 @@ namespace NetChallenge2014
                             }
                         }
                     }
-                    if (temp.Length == 2)
+                    if (words.Length == 2)
                     {
-                        if ("show".StartsWith(temp[0]))
+                        if ("show".StartsWith(words[0]))
                         {
-                            if ("running-config".StartsWith(temp[1]))
+                            if ("running-config".StartsWith(words[1]))
                             {
                                 shRun = true;
                             }

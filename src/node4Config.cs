@@ -72,8 +72,8 @@ namespace NetChallenge2014 {
                     break;
                 case 14:
                     try {
-                        short test = Int16.Parse(currentCommandSplit[1].Substring(currentCommandSplit[1].Length - 1, 1));
-                        global.currentRouter.currentInterface = global.currentRouter.fastEthernet[test];
+                        short interfaceNumber = Int16.Parse(currentCommandSplit[1].Substring(currentCommandSplit[1].Length - 1, 1));
+                        global.currentRouter.currentInterface = global.currentRouter.fastEthernet[interfaceNumber];
                         global.currentRouter.currentNode = 6;
                     } catch {
                         global.currentRouter.Update(String.Concat(Enumerable.Repeat(" ", global.currentRouter.hostname.Length + commandEntered.Length - 2)) + "         ^");
@@ -85,8 +85,8 @@ namespace NetChallenge2014 {
                     break;
                 case 16:
                     try {
-                        short test = Int16.Parse(currentCommandSplit[1].Substring(currentCommandSplit[1].Length - 1, 1));
-                        global.currentRouter.currentInterface = global.currentRouter.serial[test];
+                        short interfaceNumber = Int16.Parse(currentCommandSplit[1].Substring(currentCommandSplit[1].Length - 1, 1));
+                        global.currentRouter.currentInterface = global.currentRouter.serial[interfaceNumber];
                         global.currentRouter.currentNode = 6;
                     } catch {
                         global.currentRouter.Update(String.Concat(Enumerable.Repeat(" ", global.currentRouter.hostname.Length + commandEntered.Length - 2)) + "         ^");

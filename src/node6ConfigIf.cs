@@ -42,8 +42,8 @@ namespace NetChallenge2014 {
                 case 2:
                     try
                     {
-                        short rowNumber = short.Parse(commandEntry[1].Substring(commandEntry[1].Length - 1, 1));
-                        global.currentRouter.currentInterface = global.currentRouter.fastEthernet[rowNumber];
+                        short interfaceNumber = short.Parse(commandEntry[1].Substring(commandEntry[1].Length - 1, 1));
+                        global.currentRouter.currentInterface = global.currentRouter.fastEthernet[interfaceNumber];
                         global.currentRouter.currentNode = 6; //Stay on the 6th node
                     }
                     catch
@@ -55,8 +55,8 @@ namespace NetChallenge2014 {
                 case 7:
                     try
                     {
-                        short rowNumber = short.Parse(commandEntry[1].Substring(commandEntry[1].Length - 1, 1));
-                        global.currentRouter.currentInterface = global.currentRouter.serial[rowNumber];
+                        short interfaceNumber = short.Parse(commandEntry[1].Substring(commandEntry[1].Length - 1, 1));
+                        global.currentRouter.currentInterface = global.currentRouter.serial[interfaceNumber];
                         global.currentRouter.currentNode = 6; //Stay on the 6th node
                     }
                     catch
@@ -115,8 +115,8 @@ namespace NetChallenge2014 {
                     try
                     {
                         //only on serial interfaces
-                        serialInterface temp = global.currentRouter.currentInterface as serialInterface;
-                        temp.clockspeed = int.Parse(commandEntry[1]);
+                        serialInterface serialPort = global.currentRouter.currentInterface as serialInterface;
+                        serialPort.clockspeed = int.Parse(commandEntry[1]);
                     }
                     catch
                     {
@@ -169,11 +169,11 @@ namespace NetChallenge2014 {
                     {
                         if (commandEntry[1] != string.Empty)
                         {
-                            string[] tempStore = commandEntry[1].ToLower().Split('0');
+                            string[] interfaceName = commandEntry[1].ToLower().Split('0');
 
-                            //initial check or tempStore[0] is empty to get rid of index out of bounds error
-                            if ("fastethernet".StartsWith(tempStore[0])) { return 2; } //fastethernet
-                            else if ("serial".StartsWith(tempStore[0])) { return 7; } //serial
+                            //initial check or interfaceName[0] is empty to get rid of index out of bounds error
+                            if ("fastethernet".StartsWith(interfaceName[0])) { return 2; } //fastethernet
+                            else if ("serial".StartsWith(interfaceName[0])) { return 7; } //serial
                             else return 98;   //error
                         }
                         else

@@ -127,7 +127,7 @@ namespace NetChallenge2014
                     break;
                 //  ============================================= Case 7
                 case 7:
-                    var flashArray = global.currentRouter.commands.ToArray();
+                    var histCommands = global.currentRouter.commands.ToArray();
 
                     // show history -> commands
                     for (int i = 0; i < 5; i++)
@@ -135,7 +135,7 @@ namespace NetChallenge2014
                         try
                         {
 
-                            global.currentRouter.Update(flashArray[i].ToString());
+                            global.currentRouter.Update(histCommands[i].ToString());
                         }
                         catch
                         {

@@ -1,5 +1,5 @@
 //the serial interface has a few more properties than a basic address, this is to accomodate as much as we can
-//See interfaceNode6 to see the relevent properties
+//See node6ConfigIf to see the relevent properties
 
 namespace NetChallenge2014
 {
