@@ -24,7 +24,6 @@ namespace NetChallenge2014
         public void command(String commandEntered)
         {
             isCommand = commandCheck(commandEntered);
-            String comm;
 
             switch (isCommand)
             {
@@ -37,8 +36,7 @@ namespace NetChallenge2014
                     {
                         if (com != "?")
                         {
-                            comm = com;
-                            global.currentRouter.Update(comm);
+                            global.currentRouter.Update(com);
                         }
 
                     }
@@ -70,8 +68,7 @@ namespace NetChallenge2014
                     {
                         if (com != "?")
                         {
-                            comm = com;
-                            global.currentRouter.Update(comm);
+                            global.currentRouter.Update(com);
                         }
 
                     }
@@ -115,8 +112,7 @@ namespace NetChallenge2014
                     {
                         if (com != "?")
                         {
-                            comm = com;
-                            global.currentRouter.Update(comm);
+                            global.currentRouter.Update(com);
                         }
                     }
                     break;
@@ -140,8 +136,7 @@ namespace NetChallenge2014
                     {
                         if (com != "?")
                         {
-                            comm = com;
-                            global.currentRouter.Update(comm);
+                            global.currentRouter.Update(com);
                         }
 
                     }
@@ -194,7 +189,7 @@ namespace NetChallenge2014
                 case 100:
                     while (possibleCommands.Count > 0)
                     {
-                        global.currentRouter.Update(possibleCommands.Pop().ToString());
+                        global.currentRouter.Update(possibleCommands.Pop());
                     }
                     global.currentRouter.Update("% Ambiguous command:  \"" + commandEntered + "\"");
                     break;

@@ -24,8 +24,7 @@ namespace NetChallenge2014
         #region methoden
         public void command(string commandEntered)
         {
-            string test = commandEntered;
-            string[] arguments = test.Split(' ');
+            string[] arguments = commandEntered.Split(' ');
             
 
             isCommand = commandCheck(commandEntered);
@@ -323,8 +322,7 @@ namespace NetChallenge2014
         {
             int result;
 
-            string fullCommand = commandEntered;
-            string[] arguments = fullCommand.Split(' ');
+            string[] arguments = commandEntered.Split(' ');
             foreach (var item in commands)
             {
                 if (item.StartsWith(arguments[0]))

@@ -225,8 +225,7 @@ namespace NetChallenge2014
         private int commandCheck(string commandEntered)
         {
 
-            string fullCommand = commandEntered;
-            string[] arguments = fullCommand.Split(' ');
+            string[] arguments = commandEntered.Split(' ');
             foreach (var item in commands)
             {
                 if (item.StartsWith(arguments[0]))

@@ -103,8 +103,7 @@ namespace NetChallenge2014
         {
             int result;
 
-            string fullCommand = commandEntered;
-            string[] arguments = fullCommand.Split(' ');
+            string[] arguments = commandEntered.Split(' ');
             foreach (var item in commands)
             {
                 if (item.StartsWith(arguments[0]))
@@ -135,18 +134,17 @@ namespace NetChallenge2014
                     if (arguments[1] != string.Empty)
                     {
                         //the whole number: vlan 20 is not vlan 2
-                        string[] vlaNummer = { arguments[1] };
                         //vlanx ?
-                        if ("?".StartsWith(vlaNummer[0]))
+                        if ("?".StartsWith(arguments[1]))
                         {
                             result = 2;
                         }
                         //vlan1 name ?
-                        else if ("1".StartsWith(vlaNummer[0]))
+                        else if ("1".StartsWith(arguments[1]))
                         {
                             result = 0;
                         }
-                        else if ("2".StartsWith(vlaNummer[0]))
+                        else if ("2".StartsWith(arguments[1]))
                         {
                             if (arguments[2] != string.Empty)
                             {
@@ -176,7 +174,7 @@ namespace NetChallenge2014
                                 result = 5;
                             }
                         }
-                        else if ("3".StartsWith(vlaNummer[0]))
+                        else if ("3".StartsWith(arguments[1]))
                         {
                             if (arguments[2] != string.Empty)
                             {
@@ -206,7 +204,7 @@ namespace NetChallenge2014
                                 result = 5;
                             }
                         }
-                        else if ("4".StartsWith(vlaNummer[0]))
+                        else if ("4".StartsWith(arguments[1]))
                         {
                             if (arguments[2] != string.Empty)
                             {

@@ -15,8 +15,7 @@ namespace NetChallenge2014 {
         }
 
         public void command(string commandEntered) {
-            string currentCommand = commandEntered;
-            string[] currentCommandSplit = currentCommand.Split(' ');
+            string[] currentCommandSplit = commandEntered.Split(' ');
             isCommand = commandCheck(commandEntered);
             switch (isCommand) {
                 case 0:
