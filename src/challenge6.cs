@@ -48,11 +48,11 @@ namespace NetChallenge2014
         {
 
 
-            if (global.currentRouter.currentNode >= 3)
+            if (global.currentRouter.currentNode >= (int)nodes.privExec)
             {
                 privExecMode = true;
             }//pEXEC
-            if (global.currentRouter.currentNode >= 4)
+            if (global.currentRouter.currentNode >= (int)nodes.cfg)
             {
                 termConfigMode = true;
             }//conf t

@@ -43,12 +43,12 @@ namespace NetChallenge2014
         //Gathers any relevant information
         public void objectiveChecker()
         {
-            if (global.currentRouter.currentNode >= 3)
+            if (global.currentRouter.currentNode >= (int)nodes.privExec)
             {
                 privExecMode = true;
             }
 
-            if (global.currentRouter.currentNode >= 4)
+            if (global.currentRouter.currentNode >= (int)nodes.cfg)
             {
                 termConfigMode = true;
             }
