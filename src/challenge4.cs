@@ -30,7 +30,7 @@ namespace NetChallenge2014
         {
             if (global.currentRouter.routerPrivateName == "Router A")
                 routerASelected = true;
-            if ((global.A1.getIp().StartsWith("10.10.20.") && global.A1.getDefaultGateway() == "10.10.20.250"))
+            if (global.A1.getIp().StartsWith("10.10.20.") && global.A1.getDefaultGateway() == "10.10.20.250")
                 defaultGateway = true;
             if ((global.currentRouter.fastEthernet[0].getIp() == "10.10.20.250") && (global.currentRouter.fastEthernet[0].getSubnet() == "255.255.255.0"))                
                 fa0Config = true;
@@ -52,13 +52,13 @@ namespace NetChallenge2014
                     {
                         String[] split = consoleCommands[count].ToString().Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                         
-                        if ((("show".StartsWith(split[0]))))
+                        if ("show".StartsWith(split[0]))
                             {
-                                if (("ip".StartsWith(split[1])))
+                                if ("ip".StartsWith(split[1]))
                                     {
-                                        if (("interface".StartsWith(split[2])))
+                                        if ("interface".StartsWith(split[2]))
                                             {
-                                                if (("brief".StartsWith(split[3])))
+                                                if ("brief".StartsWith(split[3]))
                                                     {
                                                         shIpIntBri = true;
                                                     }
@@ -68,11 +68,11 @@ namespace NetChallenge2014
 
                         if (ipRoute == true)
                             {
-                                if (("show".StartsWith(split[0])))
+                                if ("show".StartsWith(split[0]))
                                     {
-                                        if (("ip".StartsWith(split[1])))
+                                        if ("ip".StartsWith(split[1]))
                                             {
-                                                if (("route".StartsWith(split[2])))
+                                                if ("route".StartsWith(split[2]))
                                                     {
                                                         shIpRoute = true;
                                                     }
@@ -82,9 +82,9 @@ namespace NetChallenge2014
                             }
                         if (shIpRoute == true)
                         {
-                            if (("show".StartsWith(split[0])))
+                            if ("show".StartsWith(split[0]))
                                 {
-                                    if (("running-config".StartsWith(split[1])))
+                                    if ("running-config".StartsWith(split[1]))
                                         {
                                         shRun = true;
                                         }

@@ -91,20 +91,20 @@ namespace NetChallenge2014
             {
                 try
                 {
-                    string[] splitCmd = (cmdList[i].ToString()).Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] splitCmd = cmdList[i].ToString().Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                     if ("router".StartsWith(splitCmd[0]))
                     {
                         if ("eigrp".StartsWith(splitCmd[1]))
                             if ("200" == splitCmd[2])
                             {
-                                eigrp = true; ;
+                                eigrp = true;
                             }
                     }//router eigrp 200
                     if ("network".StartsWith(splitCmd[0]))
                     {
                         if ("10.0.0.0" == splitCmd[1])
                         {
-                            network = true; ;
+                            network = true;
                         }
                     }
                     if ("show".StartsWith(splitCmd[0]))
@@ -113,7 +113,7 @@ namespace NetChallenge2014
                             if ("interface".StartsWith(splitCmd[2]))
                                 if ("brief".StartsWith(splitCmd[3]))
                                 {
-                                    shIpIntBri = true; ;
+                                    shIpIntBri = true;
                                 }
                     }//show ip int brief 
                     if ("show".StartsWith(splitCmd[0]))
@@ -121,7 +121,7 @@ namespace NetChallenge2014
                         if ("ip".StartsWith(splitCmd[1]))
                             if ("protocols".StartsWith(splitCmd[2]))
                             {
-                                shIpPro = true; ;
+                                shIpPro = true;
                             }
                     }//show ip protocol
                     if ("show".StartsWith(splitCmd[0]))
@@ -129,31 +129,31 @@ namespace NetChallenge2014
                         if ("ip".StartsWith(splitCmd[1]))
                             if ("route".StartsWith(splitCmd[2]))
                             {
-                                shIpRoute = true; ;
+                                shIpRoute = true;
                             }
                     }//show ip route
                     if ("show".StartsWith(splitCmd[0]))
                     {
                         if ("running-config".StartsWith(splitCmd[1]))
                         {
-                            shRun = true; ;
+                            shRun = true;
                         }
                     }//show running
                     if ("ping".StartsWith(splitCmd[0]))
                     {
-                        if (("10.10.5.250" == splitCmd[1]))
+                        if ("10.10.5.250" == splitCmd[1])
                         {
                             ping1 = true;
                         }
-                        else if (("10.10.150.1" == splitCmd[1]))
+                        else if ("10.10.150.1" == splitCmd[1])
                         {
                             ping2 = true;
                         }
-                        else if (("10.10.200.2" == splitCmd[1]))
+                        else if ("10.10.200.2" == splitCmd[1])
                         {
                             ping3 = true;
                         }
-                        else if (("10.10.100.2" == splitCmd[1]))
+                        else if ("10.10.100.2" == splitCmd[1])
                         {
                             ping4 = true;
                         }

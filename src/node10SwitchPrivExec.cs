@@ -365,7 +365,6 @@ namespace NetChallenge2014
                         {
                             return 19;
                         }
-                        break;
                     case 4:
                         try
                         {

@@ -10,7 +10,6 @@ namespace NetChallenge2014
         int isCommand;
         int commandResult;
         globals global;
-        String currentTime;
         String[] commands = {"?", "name", "exit" }; //  Command list
 
         // Stack to push and pop available commands

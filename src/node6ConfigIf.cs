@@ -193,7 +193,7 @@ namespace NetChallenge2014 {
                     {
                         if (commandEntry[1] != string.Empty) //if next command doesnt exist
                         {
-                            if (("shut").StartsWith(commandEntry[1])) { return 5; } //shut
+                            if ("shut".StartsWith(commandEntry[1])) { return 5; } //shut
                             else
                                 return 98;  //error
                         }
