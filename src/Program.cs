@@ -1,11 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-/*
- * Program.cs houses the main function, as well as creating the Router A-C objects, main form, and other variables defined in the globals class
- * 
- */
-
 namespace NetChallenge2014
 {
     /*
